@@ -6,11 +6,10 @@ using UnityEngine;
 
 public class Program
 {
-	static string[] musicNames = { "Clock_5", "Clock_2", "Clock_3", "Clock_4", "vellam", "vellam_3", "Velnevik3D", "Earth39",
-		"cso_1", "cso_12", "cso_13", "cso_10", "cso_11", "fenymozgato", "soksokfeny", "KekCube", "Main_Camera_rezonator_1", "csovekben_fenyek" };
-
 	public static void Main(string[] args)
 	{
+		string[] musicNames = { "Clock_5", "Clock_2", "Clock_3", "Clock_4", "vellam", "vellam_3", "Velnevik3D", "Earth39", "cso_1",
+			"cso_12", "cso_13", "cso_10", "cso_11", "fenymozgato", "soksokfeny", "KekCube", "Main_Camera_rezonator_1", "csovekben_fenyek" };
 		GameObject main = new GameObject("Main_Camera");
 		Camera camera = main.AddComponent<Camera>();
 		Musiccontroll music = main.AddComponent<Musiccontroll>();

@@ -17,14 +17,14 @@ public class JobTests
 		return tagged.transform;
 	}
 
-	// A new scene with a Musiccontroll, playing a chirp, whose every bin differs.
+	// A new scene with a Musiccontroll, playing noise, whose every bin differs.
 	static GameObject Music()
 	{
 		Application.NewScene();
-		AudioListener.sampleRate = 8000;
-		AudioListener.samples = new float[16000];
-		for (int i = 0; i < 16000; i++)
-			AudioListener.samples[i] = (float)System.Math.Sin(i * i * 0.0001);
+		System.Random random = new System.Random(1);
+		AudioListener.samples = new float[100000];
+		for (int i = 0; i < 100000; i++)
+			AudioListener.samples[i] = (float)random.NextDouble() - 0.5f;
 		GameObject music = new GameObject("Music");
 		music.AddComponent<Musiccontroll>();
 		return music;
@@ -64,19 +64,20 @@ public class JobTests
 	public void MusicMovesTheTaggedObjects()
 	{
 		Music();
-		Transform clock = Tagged("Clock_2");
+		Transform earth = Tagged("Earth39");
+		Transform clock = Tagged("Clock_3");
 		Transform vellam = Tagged("vellam");
 		Transform light = Tagged("fenymozgato");
 		Application.RunFrame(1);
-		float A = Band(22);
-		Assert.Equal(Quaternion.Euler(Vector3.up * A * 40).ToString(), clock.rotation.ToString());
+		Assert.Equal(Quaternion.Euler(Vector3.up * Band(2) * 100), earth.rotation);
+		Assert.Equal(Quaternion.Euler(Vector3.up * Band(42) * (-40)), clock.rotation);
 		Assert.Equal(Band(11) * 100, vellam.localScale.x);
-		Assert.Equal(new Vector3(-45, 10000, 9996 + A * 1000), light.position);
+		Assert.Equal(new Vector3(-45, 10000, 9996 + Band(22) * 1000), light.position);
 
 		AudioListener.samples = new float[0];
-		Quaternion before = clock.rotation;
+		Quaternion before = earth.rotation;
 		Application.RunFrame(1);
-		Assert.Equal(before, clock.rotation);
+		Assert.Equal(before, earth.rotation);
 		Assert.Equal(0, vellam.localScale.x);
 	}
 
@@ -99,9 +100,15 @@ public class JobTests
 
 		for (int i = 0; i < switches.Length; i++)
 			music.SendMessage(switches[i], 2);
-		string before = camera.fieldOfView + " " + cube.rotation + lights.rotation + shaken.position;
+		float fieldOfView = camera.fieldOfView;
+		Quaternion cubeBefore = cube.rotation;
+		Quaternion lightsBefore = lights.rotation;
+		Vector3 shakenBefore = shaken.position;
 		Application.RunFrame(0.5f);
-		Assert.Equal(before, camera.fieldOfView + " " + cube.rotation + lights.rotation + shaken.position);
+		Assert.Equal(fieldOfView, camera.fieldOfView);
+		Assert.Equal(cubeBefore, cube.rotation);
+		Assert.Equal(lightsBefore, lights.rotation);
+		Assert.Equal(shakenBefore, shaken.position);
 	}
 
 	[Fact]

@@ -11,15 +11,13 @@ namespace UnityEngine
 	{
 		public string name;
 
-		// Copies the original's GameObject and its components, their fields carried over, and
-		// returns the copy of what it was given.
+		// Copies the original's GameObject and components; returns the copy of what it was given.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject;
 			if (source == null)
 				source = ((Component)original).gameObject;
 			GameObject copy = new GameObject(source.name + "(Clone)");
-			copy.tag = source.tag;
 			copy.components.Clear();
 			Object result = copy;
 			for (int i = 0; i < source.components.Count; i++)
@@ -106,7 +104,7 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		public string tag = "Untagged";
+		public string tag;
 		public Transform transform;
 		internal List<Component> components = new List<Component>();
 		internal float destroyAt = float.PositiveInfinity;
