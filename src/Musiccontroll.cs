@@ -194,20 +194,20 @@ public class Musiccontroll : MonoBehaviour {
 	
 	public void bumm1() {
 		// The clone uses this object's rotation, not the prefab's.
-		GameObject instance = (GameObject)Instantiate (thePrefab,new Vector3( 0, 160, 0),transform.rotation);
+		Instantiate (thePrefab,new Vector3( 0, 160, 0),transform.rotation);
 	}
 	public void bumm5() {
-		GameObject instance1 = (GameObject)Instantiate (thePrefab,new Vector3(10, 155, 10),transform.rotation);
-		GameObject instance2 = (GameObject)Instantiate (thePrefab,new Vector3(-10, 155, -10),transform.rotation);
+		Instantiate (thePrefab,new Vector3(10, 155, 10),transform.rotation);
+		Instantiate (thePrefab,new Vector3(-10, 155, -10),transform.rotation);
 	}
 	public void sokcsofennyelmegjelenik() {
-		GameObject instance3 = (GameObject)Instantiate (sokcsofennyel,new Vector3(-45.29041f ,10002.85f,10117.44f  ),transform.rotation);
+		Instantiate (sokcsofennyel,new Vector3(-45.29041f ,10002.85f,10117.44f  ),transform.rotation);
 	}
 	public void sokcsofennyelmegjelenik2() {
-		GameObject instance4 = (GameObject)Instantiate (sokcsofennyel2,new Vector3(0 ,10000,0),transform.rotation);
+		Instantiate (sokcsofennyel2,new Vector3(0 ,10000,0),transform.rotation);
 	}
 	public void Feryxleesik() {
-		GameObject Velnevik = (GameObject)Instantiate (VelnevikPrefab,new Vector3(0,286,0 ),transform.rotation);
+		Instantiate (VelnevikPrefab,new Vector3(0,286,0 ),transform.rotation);
 	}
 	public void exxit() {
 				Application.Quit();

@@ -8,6 +8,6 @@ public class robbanasfunkcio : MonoBehaviour {
 	/// This uses the same spawn point as Musiccontroll.bumm1 but a separate prefab field.
 	/// </summary>
 	public void bumm1() {
-		GameObject instance = (GameObject)Instantiate (thePrefab2,new Vector3( 0, 160, 0),transform.rotation);
+		Instantiate (thePrefab2,new Vector3( 0, 160, 0),transform.rotation);
 	}
 }
