@@ -25,12 +25,6 @@ public class Musiccontroll : MonoBehaviour {
 		if(Input.GetKey("escape"))
 				Application.Quit();
 
-		int kekforog1 = kekforog ; 
-		int rezgokamera1 = rezgokamera;
-		int mozgokamera1 = mozgokamera;
-		int fieldoff1 = fieldoff ;
-		int csovesfeny1 = csovesfeny ; 
-
 		// Unity requires a power-of-two length here. The band sums below read bins 2 to 44, so at
 		// least 45 bins are needed.
 		float[]spectrum = AudioListener.GetSpectrumData(1024, 0, FFTWindow.Hamming);
@@ -40,7 +34,7 @@ public class Musiccontroll : MonoBehaviour {
 		float A = spectrum[22] + spectrum[23] + spectrum[24];
 		float B = spectrum[42] + spectrum[43] + spectrum[44];
 
-		if (fieldoff1 == 1)
+		if (fieldoff == 1)
 		{
 			// This applies only when the flag is exactly 1. It needs a Camera on this object. For
 			// example, C = 0.4 gives a field of view of 128 + 10 = 138.
@@ -133,7 +127,7 @@ public class Musiccontroll : MonoBehaviour {
 		
 		//kocka forgatasa
 		
-		if (kekforog1 == 1){
+		if (kekforog == 1){
 			GameObject[]testarray2 = GameObject.FindGameObjectsWithTag("music_1");
 			for (int i= 0; i< testarray2.Length;i++){
 				string obj = testarray2[i].name;
@@ -144,7 +138,7 @@ public class Musiccontroll : MonoBehaviour {
 			}
 		}
 		//kamera mozgatasa
-		if (rezgokamera1 == 1){
+		if (rezgokamera == 1){
 			GameObject[]testarray3 = GameObject.FindGameObjectsWithTag("music_1");
 			for (int i= 0; i< testarray3.Length;i++){
 				string obj = testarray3[i].name;
@@ -156,7 +150,7 @@ public class Musiccontroll : MonoBehaviour {
 				}
 			}
 		}
-		if (csovesfeny1 == 1){
+		if (csovesfeny == 1){
 			GameObject[]testarray4 = GameObject.FindGameObjectsWithTag("music_1");
 			for (int i= 0; i< testarray4.Length;i++){
 				string obj = testarray4[i].name;
