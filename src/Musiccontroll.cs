@@ -166,9 +166,9 @@ public class Musiccontroll : MonoBehaviour {
 	/// <summary>
 	/// Any value other than 1 turns the feature off in Update.
 	/// </summary>
-	public void forogjoneakekocka (int bee)	{
+	public void forogjoneakekocka (int kekforog2)	{
 		
-		kekforog = bee ;
+		kekforog = kekforog2 ;
 	}
 	
 	public void rezgokamera1 (int rezgokamera2)	{
@@ -207,8 +207,8 @@ public class Musiccontroll : MonoBehaviour {
 				Application.Quit();
 	}
 
-	public void csobenfeny_1 (int cscs)	{
+	public void csobenfeny_1 (int csovesfeny2)	{
 		
-		csovesfeny  = cscs ;
+		csovesfeny  = csovesfeny2 ;
 	}
 }
