@@ -38,28 +38,28 @@ public class FreeEffectMain : MonoBehaviour
 		// Buttons start at x=10 and are 90 apart, so the last one at 640 ends at 720, inside the
 		// 730-wide box. Only the size of buttonRect is used.
 		if(GUI.Button(new Rect(10, 30, buttonRect.width, buttonRect.height), "Type01" ))
-			Instantiate(Type01, new Vector3(0 , 0 , 0 ), Quaternion.identity);
+			Instantiate(Type01, Vector3.zero, Quaternion.identity);
 		
 		if(GUI.Button(new Rect(100, 30, buttonRect.width, buttonRect.height), "Type02" ))
-			Instantiate(Type02, new Vector3(0 , 0 , 0 ), Quaternion.identity);
+			Instantiate(Type02, Vector3.zero, Quaternion.identity);
 		
 		if(GUI.Button(new Rect(190, 30, buttonRect.width, buttonRect.height), "Type03" ))
-			Instantiate(Type03, new Vector3(0 , 0 , 0 ), Quaternion.identity);
+			Instantiate(Type03, Vector3.zero, Quaternion.identity);
 		
 		if(GUI.Button(new Rect(280, 30, buttonRect.width, buttonRect.height), "Type04" ))
-			Instantiate(Type04, new Vector3(0 , 0 , 0 ), Quaternion.identity);
+			Instantiate(Type04, Vector3.zero, Quaternion.identity);
 		
 		if(GUI.Button(new Rect(370, 30, buttonRect.width, buttonRect.height), "Type05" ))
-			Instantiate(Type05, new Vector3(0 , 0 , 0 ), Quaternion.identity);
+			Instantiate(Type05, Vector3.zero, Quaternion.identity);
 		
 		if(GUI.Button(new Rect(460, 30, buttonRect.width, buttonRect.height), "Type06" ))
-			Instantiate(Type06, new Vector3(0 , 0 , 0 ), Quaternion.identity);
+			Instantiate(Type06, Vector3.zero, Quaternion.identity);
 		
 		if(GUI.Button(new Rect(550, 30, buttonRect.width, buttonRect.height), "Type07" ))
-			Instantiate(Type07, new Vector3(0 , 0 , 0 ), Quaternion.identity);
+			Instantiate(Type07, Vector3.zero, Quaternion.identity);
 		
 		if(GUI.Button(new Rect(640, 30, buttonRect.width, buttonRect.height), "Type08" ))
-			Instantiate(Type08, new Vector3(0 , 0 , 0 ), Quaternion.identity);
+			Instantiate(Type08, Vector3.zero, Quaternion.identity);
 		
 		GUI.EndGroup();
 	}
